@@ -3,7 +3,7 @@ using System.Threading;
 using Jalrator.Tools.JalratorCmdConnectorService;
 
 namespace Jalrator.Tools.RemoteCmd {
-	class CmdConnector {
+	partial class CmdConnector {
 		public CmdConnector(string url) {
 			Url = url;
 		}
@@ -29,6 +29,14 @@ namespace Jalrator.Tools.RemoteCmd {
 				var request = new GetStateRequest(new GetStateRequestBody(token, jobid));
 				return channel.Soap.GetState(request).Body.GetStateResult;
 			}
+		}
+
+		/// <summary>
+		/// Gets the state of a job as a word: "busy" until the result archive, given in file, is there.
+		/// </summary>
+		public string GetState(string token, string jobid, out byte[] file) {
+			file = GetState(token, jobid);
+			return file == null ? "busy" : "ended";
 		}
 
 		public void WaitForState(string token, string jobid, out byte[] output, bool showProgress) {
