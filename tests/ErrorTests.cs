@@ -29,13 +29,14 @@ namespace Jalrator.Tools.RemoteCmd.Tests {
 		[Fact]
 		public void ActionAndFileErrors() {
 			_runner.Run("/Otest frobnicate /Fin.xml", out var unknownAction);
-			_runner.Run("/Otest import", out var noFile);
+			var noFileExitCode = _runner.Run("/Otest import", out var noFile);
 			// A quoted value is read without its quotes.
 			_runner.Run("/Otest importxml /F\\\"missing.xml\\\"", out var fileNotFound);
 			_runner.Run("/Otest /Fnofolder import /Fin.xml", out var folderNotFound);
 
 			Assert.Contains("Onbekende actie: frobnicate", unknownAction);
 			Assert.Contains("Command line text to long", noFile);
+			Assert.Equal(1, noFileExitCode);
 			Assert.Contains("File does not exists: missing.xml\n", fileNotFound);
 			Assert.Contains("Import path does not exists.", folderNotFound);
 		}

@@ -421,6 +421,7 @@ namespace Jalrator.Tools.RemoteCmd
             }
             catch (Exception e)
             {
+                exitCode = 1;
                 ShowAndLogError(e, commandLine);
             }
             finally
