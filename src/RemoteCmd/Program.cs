@@ -481,7 +481,7 @@ namespace Jalrator.Tools.RemoteCmd
             return URL;
         }
         
-        private static void ImportToken(CommandLine commandLine)
+        private static int ImportToken(CommandLine commandLine)
         {
             try
             {
@@ -516,10 +516,12 @@ namespace Jalrator.Tools.RemoteCmd
                 doc.Save(SettingsFilePath());
 
                 Console.WriteLine(SR.TokenImported, environment);
+                return 0;
             }
             catch (Exception e)
             {
                 ShowAndLogError(e, commandLine);
+                return 1;
             }
         }
 
@@ -530,7 +532,7 @@ namespace Jalrator.Tools.RemoteCmd
             var commandLine = new CommandLine(Environment.CommandLine, true);
             if (commandLine.Action.ToUpper() == "IMPORTTOKEN")
             {
-                ImportToken(commandLine);
+                exitCode = ImportToken(commandLine);
             }
             else
             {
