@@ -11,6 +11,7 @@ namespace Jalrator.Tools.RemoteCmd
         public void WaitForState(string token, string job, out byte[] file, bool showWaitingDots, int waitTimeSeconds = 5)
         {
             bool flag;
+            var tries = 0;
             do
             {
                 flag = false;
@@ -63,7 +64,7 @@ namespace Jalrator.Tools.RemoteCmd
                         }
                         System.Threading.Thread.Sleep(waitTimeSeconds * 1000);
                         i++;
-                        j = GetState(token, job, out _);
+                        j = GetState(token, job, out _) + ".";
                         flag = false;
                     }
                     var str = j[i % j.Length];
@@ -78,6 +79,11 @@ namespace Jalrator.Tools.RemoteCmd
                 if (file == null)
                 {
                     flag = true;
+                    System.Threading.Thread.Sleep(waitTimeSeconds * 1000);
+                    if (++tries > 24)     //bij meer dan 24 pogingen opgeven
+                    {
+                        throw new Exception("Result not received from CmdConnector");
+                    }
                 }
             } while (flag);
         }
