@@ -113,7 +113,7 @@ namespace Jalrator.Tools.RemoteCmd {
 						sp++;
 					}
 					// The executable token keeps its quotes when quoted.
-					Exe = commandLine.Substring(ep, sp - ep);
+					Exe = commandLine.Substring(ep, System.Math.Min(sp, commandLine.Length) - ep);
 				}
 				else {
 					if (commandLine[sp] != ' ') {
