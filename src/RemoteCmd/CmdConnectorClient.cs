@@ -1,8 +1,4 @@
 using System;
-using System.CodeDom.Compiler;
-using System.ServiceModel;
-using System.ServiceModel.Configuration;
-using Jalrator.Tools.RemoteCmd;
 
 namespace Jalrator.Tools.RemoteCmd
 {
@@ -10,17 +6,17 @@ namespace Jalrator.Tools.RemoteCmd
     {
         public void WaitForState(string token, string job, out byte[] file, bool showWaitingDots, int waitTimeSeconds = 5)
         {
-            bool flag;
+            bool waitAgain;
             var tries = 0;
             do
             {
-                flag = false;
-                var i = 0;
-                var j = GetState(token, job, out var zFile) + ".";
-                if (j == "unknown.")
+                waitAgain = false;
+                var polls = 0;
+                var state = GetState(token, job, out var resultFile) + ".";
+                if (state == "unknown.")
                 {
                     //Job does not exists or is ended wel wachten we tot het bestand er is (als de return niet gelezen kon worden wacht 2 minuten)
-                    j = "wait for return from server.";
+                    state = "wait for return from server.";
                     if (showWaitingDots)
                     {
                         Console.WriteLine("");
@@ -28,49 +24,47 @@ namespace Jalrator.Tools.RemoteCmd
 
                     if (showWaitingDots)
                     {
-                        Console.Write(j);
+                        Console.Write(state);
                         Console.Write("\x0008"); //CursorLeft 1
                     }
-                    while (zFile == null)
+                    while (resultFile == null)
                     {
                         if (showWaitingDots)
                         {
-                            Console.Write(j[i % j.Length]);
+                            Console.Write(state[polls % state.Length]);
                             Console.Write("\x0008"); //CursorLeft 1
                         }
                         System.Threading.Thread.Sleep(waitTimeSeconds * 1000);
-                        i++;
-                        if (i > 24)     //bij meer dan 24 pogingen opgeven
+                        polls++;
+                        if (polls > 24)     //bij meer dan 24 pogingen opgeven
                         {
                             throw new Exception("Result not received from CmdConnector");
                         }
 
-                        j = GetState(token, job, out zFile);
+                        state = GetState(token, job, out resultFile);
                     }
                 }
                 else
                 {
                     if (showWaitingDots)
                     {
-                        Console.Write(j);
+                        Console.Write(state);
                         Console.Write("\x0008"); //CursorLeft 1
                     }
-                    while (j == "busy." || j == "waiting.")
+                    while (state == "busy." || state == "waiting.")
                     {
                         if (showWaitingDots)
                         {
-                            Console.Write(j[i % j.Length]);
+                            Console.Write(state[polls % state.Length]);
                             Console.Write("\x0008"); //CursorLeft 1
                         }
                         System.Threading.Thread.Sleep(waitTimeSeconds * 1000);
-                        i++;
-                        j = GetState(token, job, out _) + ".";
-                        flag = false;
+                        polls++;
+                        state = GetState(token, job, out _) + ".";
                     }
-                    var str = j[i % j.Length];
                     if (showWaitingDots)
                     {
-                        Console.Write(str);
+                        Console.Write(state[polls % state.Length]);
                         Console.Write("\x0008"); //CursorLeft 1
                     }
                 }
@@ -78,14 +72,14 @@ namespace Jalrator.Tools.RemoteCmd
                 GetState(token, job, out file);
                 if (file == null)
                 {
-                    flag = true;
+                    waitAgain = true;
                     System.Threading.Thread.Sleep(waitTimeSeconds * 1000);
                     if (++tries > 24)     //bij meer dan 24 pogingen opgeven
                     {
                         throw new Exception("Result not received from CmdConnector");
                     }
                 }
-            } while (flag);
+            } while (waitAgain);
         }
     }
 }
