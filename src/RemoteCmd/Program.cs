@@ -8,7 +8,6 @@ using System.ServiceModel.Channels;
 using System.Text;
 using System.Xml;
 using System.Xml.Linq;
-using Jalrator.Tools.JalratorCmdConnectorService;
 
 namespace Jalrator.Tools.RemoteCmd
 {
@@ -132,7 +131,7 @@ namespace Jalrator.Tools.RemoteCmd
             var logFile = "";
             var removeLogFileTarget = false;
             var outputFile = "";
-            var isConnectorOutput = false;
+            var appendOutput = false;
             var exitCode = 0;
             var removeFile = "";
 
@@ -364,11 +363,11 @@ namespace Jalrator.Tools.RemoteCmd
                 case "GETCONNECTOR":
                     if (!commandLine.HasParam("Y", false))
                     {
-                        isConnectorOutput = commandLine.GetValue("O", false) != "1";
+                        appendOutput = commandLine.GetValue("O", false) != "1";
                     }
                     else
                     {
-                        isConnectorOutput = false;
+                        appendOutput = false;
                     }
                     outputFile = commandLine.GetValue("F", false);
                     break;
@@ -387,7 +386,7 @@ namespace Jalrator.Tools.RemoteCmd
 
                 CopyLogFileData(extraTemp + @"\@#$SpecificLogfile", logFile, removeLogFileTarget);
                 CopyLogFileData(extraTemp + @"\@#$GeneralLogfile", commandLine.GetValue("L", true), false);
-                if (isConnectorOutput)
+                if (appendOutput)
                 {
                     CopyLogFileData(extraTemp + @"\@#$Outputfile", outputFile, false);
                 }
@@ -398,12 +397,12 @@ namespace Jalrator.Tools.RemoteCmd
 
                 if (File.Exists(extraTemp + @"\@#$Return.xml"))
                 {
-                    var inf = XDocument.Load(extraTemp + @"\@#$Return.xml");
-                    exitCode = int.Parse(inf.Element("CommandLine")?.Attribute("ExitCode")?.Value ?? string.Empty);
-                    var xe = inf.Element("CommandLine")?.Element("Error");
-                    if (xe != null)
+                    var returnXml = XDocument.Load(extraTemp + @"\@#$Return.xml");
+                    exitCode = int.Parse(returnXml.Element("CommandLine")?.Attribute("ExitCode")?.Value ?? string.Empty);
+                    var errorElement = returnXml.Element("CommandLine")?.Element("Error");
+                    if (errorElement != null)
                     {
-                        Console.WriteLine(SR.Error, xe.Attribute("Des")?.Value);
+                        Console.WriteLine(SR.Error, errorElement.Attribute("Des")?.Value);
                     }
                 }
                 if (exitCode == 0 && removeFile.Length > 0)
@@ -453,32 +452,32 @@ namespace Jalrator.Tools.RemoteCmd
         
         private static string GetUrl(XDocument settings)
         {
-            string URL = null;
+            string url = null;
             try
             {
-                URL = settings.Element("JALRATORRemote")?.Attribute("URL")?.Value;
+                url = settings.Element("JALRATORRemote")?.Attribute("URL")?.Value;
             }
             catch (Exception)
             {
                 //No settings found, moving on
             }
             
-            if (URL == null || URL.Length < 4)
+            if (url == null || url.Length < 4)
             {
-                URL = DefaultUrl;
+                url = DefaultUrl;
             }
 
-            if (URL.Substring(URL.Length - 5).ToUpper() == ".ASMX")
+            if (url.Substring(url.Length - 5).ToUpper() == ".ASMX")
             {
-                return URL;
+                return url;
             }
             
-            if (URL.Substring(URL.Length - 1) != @"/")
+            if (url.Substring(url.Length - 1) != @"/")
             {
-                URL += @"/";
+                url += @"/";
             }
-            URL += Service;
-            return URL;
+            url += Service;
+            return url;
         }
         
         private static int ImportToken(CommandLine commandLine)
