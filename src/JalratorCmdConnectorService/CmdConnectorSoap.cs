@@ -1,8 +1,5 @@
-using System;
 using System.CodeDom.Compiler;
 using System.ServiceModel;
-using System.ServiceModel.Configuration;
-using Jalrator.Tools.RemoteCmd;
 
 namespace Jalrator.Tools.JalratorCmdConnectorService {
     [GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
